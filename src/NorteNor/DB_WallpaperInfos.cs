@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using FilesFunction.Common;
 using NorteNor.Common;
-using NorteNor.Common.WinAPI;
+using static NorteNor.Common.WinAPI;
 using NorteNor.Properties;
 using System.Drawing.Drawing2D;
 using System.Data.SQLite;
