@@ -845,7 +845,7 @@ namespace NorteNor
             int newHeight = (int)(this._imageHeight.Value * scale);
             int newWidth = (int)(this._imageWidth.Value * scale);
 
-            Size size = new Size(newWidth, newHeight);
+            System.Drawing.Size size = new System.Drawing.Size(newWidth, newHeight);
 
             image = new Bitmap(Image.FromFile(this.FullPathFile), size);
 
