@@ -705,7 +705,12 @@ namespace NorteNor
                 if (pos == WinAPI.WallpaperPosition.Center
                     && Properties.Settings.Default.AutoAdjust)
                 {
-                    isResize = this.GetResizedImage(out image);
+                    Image resized;
+                    isResize = this.GetResizedImage(out resized);
+                    if (isResize)
+                    {
+                        image = resized;
+                    }
                 }
 
                 // Both output files are deleted first, so after the save only the file that was
