@@ -1032,7 +1032,7 @@ namespace NorteNor
             {
                 if (value.Length > 255)
                 {
-                    this._fileName = value.Substring(255);
+                    this._fileName = value.Substring(0, 255);
                 }
                 else
                 {
@@ -1057,7 +1057,7 @@ namespace NorteNor
             {
                 if (value.Length > 255)
                 {
-                    this._fileDirectory = value.Substring(255);
+                    this._fileDirectory = value.Substring(0, 255);
                 }
                 else
                 {
