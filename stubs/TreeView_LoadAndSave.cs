@@ -1,5 +1,6 @@
 // Replacement for the outside jhTreeViewTools.TreeView_LoadAndSave: saves the nodes of a
-// TreeView (key, text, image indexes, children) to an XML file beside the exe and reads them back.
+// TreeView (key, text, image indexes, children, the selected one) to an XML file beside the exe
+// and reads them back.
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -48,7 +49,8 @@ namespace jhTreeViewTools
                     new XAttribute("Key", node.Name),
                     new XAttribute("Text", node.Text),
                     new XAttribute("ImageIndex", node.ImageIndex),
-                    new XAttribute("SelectedImageIndex", node.SelectedImageIndex));
+                    new XAttribute("SelectedImageIndex", node.SelectedImageIndex),
+                    new XAttribute("Selected", node.IsSelected));
                 SaveNodes(node.Nodes, element);
                 parent.Add(element);
             }
@@ -61,6 +63,10 @@ namespace jhTreeViewTools
                 TreeNode node = nodes.Add((string)element.Attribute("Key"), (string)element.Attribute("Text"));
                 node.ImageIndex = (int)element.Attribute("ImageIndex");
                 node.SelectedImageIndex = (int)element.Attribute("SelectedImageIndex");
+                if ((bool)element.Attribute("Selected"))
+                {
+                    node.TreeView.SelectedNode = node;
+                }
                 LoadNodes(element, node.Nodes);
             }
         }
