@@ -37,7 +37,7 @@ namespace Com.Windows.Forms
             _textBox.BorderStyle = BorderStyle.None;
             _textBox.KeyDown += delegate (object sender, KeyEventArgs e) { if (e.KeyCode == Keys.Enter) CommitText(); };
             _textBox.Leave += delegate { CommitText(); };
-            _button.Text = "...";
+            _button.BackColor = SystemColors.Control;
             _button.Click += delegate { EditValue(); };
             Controls.Add(_textBox);
             Controls.Add(_button);
