@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Manage_Exception;
+using NorteNor.Properties;
+using Xunit;
+
+namespace NorteNor.Tests
+{
+    public class SettingsTests
+    {
+        [Fact]
+        public void SavedSettingsAreReadBackAfterAReload()
+        {
+            Settings.Default.ChangeInterval = TimeSpan.FromMinutes(42);
+            Settings.Default.Save();
+            Settings.Default.ChangeInterval = TimeSpan.FromMinutes(1);
+
+            Settings.Default.Reload();
+
+            Assert.Equal(TimeSpan.FromMinutes(42), Settings.Default.ChangeInterval);
+        }
+
+        [Fact]
+        public void ExceptionsAreLoggedUnderLogOnlyWhenLogExceptionIsOn()
+        {
+            string log = Path.Combine(Application.StartupPath, "log");
+            string message = "failure " + Guid.NewGuid();
+            Func<bool> logged = () => Directory.Exists(log)
+                && Directory.GetFiles(log).Any(f => File.ReadAllText(f).Contains(message));
+
+            Settings.Default.LogException = false;
+            ManageException.Instance.ShowException(new InvalidOperationException(message));
+            Assert.False(logged());
+
+            Settings.Default.LogException = true;
+            ManageException.Instance.ShowException(new InvalidOperationException(message));
+            Assert.True(logged());
+        }
+    }
+}
