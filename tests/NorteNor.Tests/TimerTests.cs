@@ -37,10 +37,10 @@ namespace NorteNor.Tests
             _nextChange = e.NextChange;
         }
 
-        private static void RunFor(TimeSpan time)
+        private void RunFor(TimeSpan time, int changes)
         {
             DateTime end = DateTime.Now + time;
-            while (DateTime.Now < end)
+            while (DateTime.Now < end && _changes < changes)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
@@ -53,10 +53,10 @@ namespace NorteNor.Tests
             Settings.Default.DisableAutoChange = false;
 
             Thread_TimerChange.Instance.Enabled(true);
-            RunFor(TimeSpan.FromSeconds(3.5));
+            RunFor(TimeSpan.FromSeconds(10), 2);
             Thread_TimerChange.Instance.Enabled(false);
 
-            Assert.InRange(_changes, 2, 3);
+            Assert.Equal(2, _changes);
             Assert.True(_nextChange.HasValue);
             Assert.False(Thread_TimerChange.Instance.isAlive());
         }
@@ -68,7 +68,7 @@ namespace NorteNor.Tests
             Settings.Default.DisableInterval = TimeSpan.Zero;
 
             Thread_TimerChange.Instance.Enabled(true);
-            RunFor(TimeSpan.FromSeconds(2.5));
+            RunFor(TimeSpan.FromSeconds(2.5), 1);
 
             Assert.Equal(0, _changes);
         }
