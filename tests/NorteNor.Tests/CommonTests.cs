@@ -44,11 +44,12 @@ namespace NorteNor.Tests
         }
 
         [Fact]
-        public void IsSubRepIsACaseInsensitivePrefixTest()
+        public void IsSubRepIsACaseInsensitiveTestOfTheParentFolders()
         {
             Assert.True(Files.isSubRep("/Pictures", "/pictures/holidays"));
             Assert.True(Files.isSubRep("/pictures", "/pictures"));
             Assert.False(Files.isSubRep("/pictures/holidays", "/pictures"));
+            Assert.False(Files.isSubRep("/pictures", "/pictures2"));
             Assert.False(Files.isSubRep("", "/pictures"));
         }
     }

@@ -1,4 +1,6 @@
 using System.IO;
+using System.Threading;
+using NorteNor.ApplicationThreads;
 using Xunit;
 
 namespace NorteNor.Tests
@@ -53,6 +55,41 @@ namespace NorteNor.Tests
             Assert.Equal(before.AddDateTime, kept.AddDateTime);
             Assert.True(kept.UpdateDateTime > before.UpdateDateTime);
             Assert.Equal(new[] { "new.png" }, files.getListWallpaper(changed).ConvertAll(f => f.FileName));
+        }
+
+        [Fact]
+        public void RescanFindsTheNewPicturesOfAFolderNamedLikeTheStartOfAnother()
+        {
+            TestData.NewDatabase();
+            string folder = TestData.NewDirectory();
+            string sibling = Directory.CreateDirectory(folder + "2").FullName;
+            TestData.Picture(folder, "a.png", 10, 10);
+            TestData.Picture(sibling, "b.png", 10, 10);
+            new DB_WallpaperDirectories(folder, false).Insert();
+            new DB_WallpaperDirectories(sibling, false).Insert();
+            TestData.Scan();
+
+            TestData.Picture(sibling, "c.png", 10, 10);
+            TestData.Scan();
+
+            Assert.Equal(new[] { "b.png", "c.png" }, new DB_WallpaperFile().getListWallpaper(sibling).ConvertAll(f => f.FileName));
+        }
+
+        [Fact]
+        public void StartingAFinishedScanAgainDoesNothing()
+        {
+            TestData.NewDatabase();
+            Thread_Scan scan = new Thread_Scan();
+            scan.Start();
+            while (scan.isAlive())
+            {
+                Thread.Sleep(20);
+            }
+
+            scan.Start();
+
+            Assert.False(scan.isAlive());
+            Assert.False(Thread_Scan.isWorking);
         }
     }
 }

@@ -202,9 +202,10 @@ namespace FilesFunction.Common
                 return false;
             }
 
-            // A plain prefix test: "C:\Pics" also matches "C:\Pictures", and equal paths count as
-            // a subdirectory.
-            return theRep2.StartsWith(theRep1, StringComparison.InvariantCultureIgnoreCase);
+            // Equal paths count as a subdirectory; otherwise theRep1 must be followed by a path
+            // separator, so "C:\Pics" does not match "C:\Pictures".
+            return theRep2.Equals(theRep1, StringComparison.InvariantCultureIgnoreCase)
+                || theRep2.StartsWith(theRep1.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.InvariantCultureIgnoreCase);
         }
 
         // ///////////////////
@@ -223,6 +224,10 @@ namespace FilesFunction.Common
             catch
             {
                 return false;
+            }
+            finally
+            {
+                proc.Dispose();
             }
         }
     }

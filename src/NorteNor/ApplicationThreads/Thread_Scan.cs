@@ -132,7 +132,7 @@ namespace NorteNor.ApplicationThreads
         {
             // A Thread object can be started only once. After it finishes or is aborted, Start
             // does nothing here, so a new Thread_Scan is needed for another scan.
-            if (!_ThreadScan.IsAlive)
+            if (_ThreadScan.ThreadState == ThreadState.Unstarted)
             {
 
                 isWorking = true;
