@@ -85,18 +85,14 @@ namespace Manage_Exception
       string separateur = " ----------------------------------------------------------------------------------------------------";
       string dir = Path.Combine(Application.StartupPath, "log");
       string fileName;
-      // Parts are not zero-padded, so names can collide, for example 1/11 and 11/1 both give
-      // 2024111, and two errors in the same second overwrite one file.
-      fileName = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString()
-               + "_" + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString()
-               + ".txt";
+      // One file per second; errors logged within the same second are appended to it.
+      fileName = DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".txt";
       fileName = Path.Combine(dir, fileName);
       if (!Directory.Exists(dir))
       {
         Directory.CreateDirectory(dir);
       }
-      // Created with append false, so any existing file of the same name is replaced.
-      StreamWriter sw = new StreamWriter(fileName, false);
+      StreamWriter sw = new StreamWriter(fileName, true);
       sw.AutoFlush = false;
 
       sw.WriteLine(DateTime.Now.ToString());
@@ -130,8 +126,8 @@ namespace Manage_Exception
       }
 
       sw.WriteLine("DATA" + separateur);
-      // Data is written through ToString, which gives the type name rather than its entries.
-      sw.WriteLine(ex.Data);
+      foreach (System.Collections.DictionaryEntry entry in ex.Data)
+        sw.WriteLine(entry.Key + " : " + entry.Value);
       sw.Flush();
       // An exception thrown while writing leaves the file unclosed, because there is no using
       // block.

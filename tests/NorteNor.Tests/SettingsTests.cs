@@ -27,16 +27,19 @@ namespace NorteNor.Tests
         {
             string log = Path.Combine(Application.StartupPath, "log");
             string message = "failure " + Guid.NewGuid();
-            Func<bool> logged = () => Directory.Exists(log)
-                && Directory.GetFiles(log).Any(f => File.ReadAllText(f).Contains(message));
+            Func<string, bool> logged = text => Directory.Exists(log)
+                && Directory.GetFiles(log).Any(f => File.ReadAllText(f).Contains(text));
 
             Settings.Default.LogException = false;
             ManageException.Instance.ShowException(new InvalidOperationException(message));
-            Assert.False(logged());
+            Assert.False(logged(message));
 
             Settings.Default.LogException = true;
             ManageException.Instance.ShowException(new InvalidOperationException(message));
-            Assert.True(logged());
+            string next = "failure " + Guid.NewGuid();
+            ManageException.Instance.ShowException(new InvalidOperationException(next));
+            Assert.True(logged(message));
+            Assert.True(logged(next));
         }
     }
 }
