@@ -52,10 +52,10 @@ namespace NorteNor
             {
                 base.ClearParameters();
                 string request = "SELECT * FROM " + this._tableName;
-                // ExecuteReader returns null on failure, which makes Read throw here.
+                // ExecuteReader returns null on failure, which gives an empty list.
                 sqlite_datareader = this.ExecuteReader(request);
 
-                while (sqlite_datareader.Read())
+                while (sqlite_datareader != null && sqlite_datareader.Read())
                 {
                     // Column order is assumed to follow the table definition: path first, then the
                     // sub-directory flag.
@@ -260,8 +260,12 @@ namespace NorteNor
                 request += " WHERE wallpaperDirectory = {0}";
                 request = string.Format(request, _wallpaperDirectoryParameter.ParameterName);
 
-                // Null on failure throws at FieldCount.
+                // Null on failure reads as not found.
                 sqlite_datareader = base.ExecuteReader(request);
+                if (sqlite_datareader == null)
+                {
+                    return false;
+                }
 
                 // COUNT(*) always yields one row; if no field were returned the method falls
                 // through and reports true.
@@ -320,8 +324,8 @@ namespace NorteNor
                 sqlite_datareader = base.ExecuteReader(request);
 
                 // COUNT(*) returns one row, so Read is expected to succeed; 0 is returned only if
-                // no field comes back.
-                if (sqlite_datareader.FieldCount > 0)
+                // no field comes back or the query fails.
+                if (sqlite_datareader != null && sqlite_datareader.FieldCount > 0)
                 {
                     sqlite_datareader.Read();
                     return sqlite_datareader.GetInt32(0);

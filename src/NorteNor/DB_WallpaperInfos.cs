@@ -243,6 +243,10 @@ namespace NorteNor
                             _screenWidthParameter.ParameterName);
 
                 odrSql = ExecuteReader(Req);
+                if (odrSql == null)
+                {
+                    return false;
+                }
                 // COUNT(*) always returns one row, so the count decides; any count above zero
                 // returns true.
                 if ((odrSql.FieldCount) > 0)
@@ -278,8 +282,8 @@ namespace NorteNor
 
                 odrSql = ExecuteReader(Req);
                 // An empty table still returns one row holding 0, so the final return 0 is only
-                // reached without columns.
-                if ((odrSql.FieldCount) > 0)
+                // reached without columns or when the query fails.
+                if (odrSql != null && (odrSql.FieldCount) > 0)
                 {
                     odrSql.Read();
                     return (odrSql.GetInt32(0));
@@ -412,7 +416,7 @@ namespace NorteNor
                 }
 
                 // Images are not resized if they are below 640x480
-                if ((ImageHeight < 640) && (ImageWidth < 480))
+                if ((ImageWidth < 640) && (ImageHeight < 480))
                 {
                     return WallpaperPosition.Tile;
                 }

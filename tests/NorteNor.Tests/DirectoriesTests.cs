@@ -22,5 +22,17 @@ namespace NorteNor.Tests
             Assert.Equal("/pictures/one", remaining.WallpaperDirectory);
             Assert.True(remaining.WithSubDirectory);
         }
+
+        [Fact]
+        public void AFailedReadGivesNoFolders()
+        {
+            TestData.NewDatabase();
+            DB_WallpaperDirectories directories = new DB_WallpaperDirectories("/pictures/one", true);
+            directories.ExecuteNonQuery("DROP TABLE WallpapersDirectories;");
+
+            Assert.Empty(directories.getAll());
+            Assert.Equal(0, directories.Count());
+            Assert.False(directories.Exist());
+        }
     }
 }

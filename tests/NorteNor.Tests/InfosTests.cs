@@ -23,8 +23,10 @@ namespace NorteNor.Tests
 
             Assert.Equal(WinAPI.WallpaperPosition.Stretch, Position(screenHeight / 2, screenWidth / 2));
             Assert.Equal(WinAPI.WallpaperPosition.Tile, Position(300, 200));
+            Assert.Equal(WinAPI.WallpaperPosition.Tile, Position(450, 600));
+            Assert.Equal(WinAPI.WallpaperPosition.Center, Position(600, 450));
             Assert.Equal(WinAPI.WallpaperPosition.Center, Position(1000, 3000));
-            Assert.Equal(3, new DB_WallpaperInfos().Count());
+            Assert.Equal(5, new DB_WallpaperInfos().Count());
         }
 
         [Fact]
