@@ -131,7 +131,7 @@ namespace NorteNor
 
                 result = this.ExecuteReader(cmdText);
 
-                if (result.FieldCount > 0)
+                if (result != null && result.FieldCount > 0)
                 {
                     result.Read();
                     return result.GetInt32(0);
@@ -161,10 +161,11 @@ namespace NorteNor
 
                 result = this.ExecuteReader(cmdText);
 
-                if (result.FieldCount > 0)
+                if (result != null && result.FieldCount > 0)
                 {
                     result.Read();
-                    return result.GetInt64(0);
+                    // SUM over no rows gives NULL.
+                    return result.IsDBNull(0) ? 0 : result.GetInt64(0);
                 }
 
                 return 0;
@@ -182,7 +183,7 @@ namespace NorteNor
         /// Uses the same directory filter as getNumberWallpaper, so a count and a size total for
         /// the same rep and withSubDir cover the same rows.
         /// </summary>
-        public int getSizeWallpaperFiles(string rep, Boolean withSubDir)
+        public long getSizeWallpaperFiles(string rep, Boolean withSubDir)
         {
             SQLiteDataReader result = null;
             try
@@ -206,10 +207,10 @@ namespace NorteNor
 
                 result = this.ExecuteReader(cmdText);
 
-                if (result.FieldCount > 0)
+                if (result != null && result.FieldCount > 0)
                 {
                     result.Read();
-                    return result.GetInt32(0);
+                    return result.IsDBNull(0) ? 0 : result.GetInt64(0);
                 }
 
                 return 0;
@@ -295,7 +296,7 @@ namespace NorteNor
                 string cmdText = "SELECT DISTINCT FileDirectory FROM " + this._tableNameWallpaperFile;
 
                 result = this.ExecuteReader(cmdText);
-                while (result.Read())
+                while (result != null && result.Read())
                 {
                     result1.Add(result.GetString(0));
                 }
@@ -373,7 +374,7 @@ namespace NorteNor
 
                 result = this.ExecuteReader(cmdText);
 
-                while (result.Read())
+                while (result != null && result.Read())
                 {
                     DB_WallpaperFile wallpaperFile = new DB_WallpaperFile();
                     wallpaperFile.FillObjectFromDataReader(result);
@@ -488,9 +489,9 @@ namespace NorteNor
 
                 result = this.ExecuteReader(cmdText);
 
-                if (result.FieldCount > 0)
+                // No row when every file has been used.
+                if (result != null && result.FieldCount > 0 && result.Read())
                 {
-                    result.Read();
                     this.FillObjectFromDataReader(result);
                     return true;
                 }
@@ -709,6 +710,7 @@ namespace NorteNor
                     isResize = this.GetResizedImage(out resized);
                     if (isResize)
                     {
+                        image.Dispose();
                         image = resized;
                     }
                 }
@@ -852,7 +854,10 @@ namespace NorteNor
 
             System.Drawing.Size size = new System.Drawing.Size(newWidth, newHeight);
 
-            image = new Bitmap(Image.FromFile(this.FullPathFile), size);
+            using (Image source = Image.FromFile(this.FullPathFile))
+            {
+                image = new Bitmap(source, size);
+            }
 
             return true;
         }
@@ -1087,7 +1092,8 @@ namespace NorteNor
             set
             {
                 this.FileName = Path.GetFileName(value);
-                this.FileDirectory = Path.GetDirectoryName(value);
+                // An empty path (a desktop without wallpaper) has no directory.
+                this.FileDirectory = string.IsNullOrEmpty(value) ? "" : Path.GetDirectoryName(value);
             }
         }
 
@@ -1481,6 +1487,11 @@ namespace NorteNor
 
                 result = this.ExecuteReader(cmdText);
 
+                if (result == null)
+                {
+                    return false;
+                }
+
                 if (result.FieldCount > 0)
                 {
                     result.Read();
@@ -1534,7 +1545,7 @@ namespace NorteNor
 
                 result = this.ExecuteReader(cmdText);
 
-                if (result.FieldCount > 0)
+                if (result != null && result.FieldCount > 0)
                 {
                     result.Read();
                     return result.GetInt32(0);
@@ -1569,7 +1580,7 @@ namespace NorteNor
 
                 result = this.ExecuteReader(cmdText);
 
-                if (result.FieldCount > 0)
+                if (result != null && result.FieldCount > 0)
                 {
                     result.Read();
                     return result.GetInt32(0);
@@ -1604,7 +1615,7 @@ namespace NorteNor
 
                 result = this.ExecuteReader(cmdText);
 
-                if (result.FieldCount > 0)
+                if (result != null && result.FieldCount > 0)
                 {
                     result.Read();
                     return result.GetInt32(0);

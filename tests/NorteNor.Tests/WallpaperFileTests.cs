@@ -107,5 +107,37 @@ namespace NorteNor.Tests
             Assert.Equal(name.Substring(0, 255), file.FileName);
             Assert.Equal(directory.Substring(0, 255), file.FileDirectory);
         }
+
+        [Fact]
+        public void FillOneWallpaperReportsWhenEveryFileHasBeenUsed()
+        {
+            foreach (string name in new[] { "a.png", "b.png", "c.png" })
+            {
+                MarkUsed(Path.Combine(_pictures, name), DateTime.Now);
+            }
+
+            Assert.False(new DB_WallpaperFile().FillOneWallpaper(FctSettings.TypeChange.Normal));
+        }
+
+        [Fact]
+        public void SizeTotalsCountLargeFilesAndAreZeroWithoutFiles()
+        {
+            string large = TestData.NewDirectory();
+            foreach (string name in new[] { "large1.png", "large2.png" })
+            {
+                using (FileStream file = File.Create(Path.Combine(large, name)))
+                {
+                    file.SetLength(1500000000L);
+                }
+                TestData.Insert(Path.Combine(large, name), _scanned);
+            }
+            DB_WallpaperFile files = new DB_WallpaperFile();
+
+            Assert.Equal(3000000000L, files.getSizeWallpaperFiles(large, false));
+            Assert.Equal(0, files.getSizeWallpaperFiles("/nowhere", false));
+
+            TestData.NewDatabase();
+            Assert.Equal(0, new DB_WallpaperFile().getSizeWallpaperFiles());
+        }
     }
 }
