@@ -235,12 +235,10 @@ namespace NorteNor
       int tempY = 0;
       GetEcranSize(out tempX, out tempY);
 
-      // Height receives the first value (screen width) and Width the second, so the stored Size is
-      // transposed; comparison and assignment use the same order, so changes are still detected.
-      if (_screenResolution.Height != tempX || _screenResolution.Width != tempY)
+      if (_screenResolution.Width != tempX || _screenResolution.Height != tempY)
       {
-        _screenResolution.Height = tempX;
-        _screenResolution.Width = tempY;
+        _screenResolution.Width = tempX;
+        _screenResolution.Height = tempY;
         OnResolutionChange();
       }
     }
@@ -304,7 +302,7 @@ namespace NorteNor
       {
         _tempDirectory = Directory.GetParent(_currentDBWallpaper.FullPathFile).FullName;
       }
-      else
+      else if (!string.IsNullOrEmpty(CurrentWallpaper))
       {
         _tempDirectory = Directory.GetParent(CurrentWallpaper).FullName;
       }

@@ -115,6 +115,19 @@ namespace NorteNor.Tests
             CurrentDesktopWallpaper.Instance.UpdateDesktopInformations();
 
             Assert.Equal(picture, Current);
+            Assert.Equal(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Size, CurrentDesktopWallpaper.Instance.ScreenResolution);
+        }
+
+        [Fact]
+        public void WithoutAWallpaperTheDesktopHasNoRecordAndItsFolderCanBeAskedFor()
+        {
+            WinAPI.DesktopWallpaper = "";
+            CurrentDesktopWallpaper.Instance.CurrentDBWallpaper = null;
+
+            CurrentDesktopWallpaper.Instance.UpdateDesktopInformations();
+            ManageAction.ExecAction(Actions.OpenDirectory);
+
+            Assert.Null(CurrentDesktopWallpaper.Instance.CurrentDBWallpaper);
         }
     }
 }
