@@ -62,5 +62,24 @@ namespace NorteNor.Tests
 
             Assert.Null(OpenList());
         }
+
+        [Fact]
+        public void AnUnreadablePictureShowsTheErrorImage()
+        {
+            TestData.NewDatabase();
+            File.Delete(jhTreeViewTools.TreeView_LoadAndSave.FileName);
+            string pictures = TestData.NewDirectory();
+            TestData.Picture(pictures, "a.png", 10, 10);
+            File.WriteAllText(Path.Combine(pictures, "b.png"), "not a picture");
+            new DB_WallpaperDirectories(pictures, false).Insert();
+            TestData.Scan();
+
+            FRM_List list = OpenList();
+            Field<ListView>(list, "LV_LstWall").Items[1].Selected = true;
+
+            PictureBox preview = Field<PictureBox>(list, "PB_Preview");
+            Assert.Same(preview.ErrorImage, preview.Image);
+            list.Close();
+        }
     }
 }

@@ -231,11 +231,16 @@ namespace NorteNor.WindowsForms
                     }
 
                     StatusLabel_Size.Text = new FilesFunction.Common.Size((double)_currentTotalSize).ToString();
-                    // Only a missing file shows the error image; other load failures leave this
-                    // handler.
+                    // A missing or unreadable file shows the error image; the previous preview is
+                    // released once replaced.
+                    System.Drawing.Image previous = PB_Preview.Image;
                     PB_Preview.Image = System.Drawing.Image.FromFile(fullPath);
+                    if (previous != null && previous != PB_Preview.ErrorImage)
+                    {
+                        previous.Dispose();
+                    }
                 }
-                else
+                else if (TV_LstRep.SelectedNode != null)
                 {
                     StatusLabel_File.Text = Files.CheckPath(TV_LstRep.SelectedNode.FullPath);
                     StatusLabel_NbFile.Text = RessourceApp.MessageApp.NO_FILES;
@@ -244,6 +249,10 @@ namespace NorteNor.WindowsForms
                 }
             }
             catch (System.IO.FileNotFoundException)
+            {
+                PB_Preview.Image = PB_Preview.ErrorImage;
+            }
+            catch (OutOfMemoryException)
             {
                 PB_Preview.Image = PB_Preview.ErrorImage;
             }
