@@ -57,6 +57,7 @@ namespace NorteNor
             {
                 _siMutex.ReleaseMutex();
             }
+            _siMutex.Close();
         }
 
         #endregion

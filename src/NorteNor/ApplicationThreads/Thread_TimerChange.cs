@@ -115,6 +115,7 @@ namespace NorteNor.ApplicationThreads
             {
                 _lastMousePosition = currentMousePosition;
                 _timeLastMousePosition = System.DateTime.Now;
+                _timeSpanLastMousePosition = TimeSpan.Zero;
             }
 
             System.Diagnostics.Debug.WriteLine(" Time Last Mouse Position -> " + _timeSpanLastMousePosition.ToString() + " / " + Properties.Settings.Default.DisableInterval.ToString());

@@ -22,13 +22,12 @@ namespace NorteNor.Common
 
             try
             {
-                // The Bitmap is never disposed, so the image file stays locked until the garbage
-                // collector finalizes it.
-                Image img = new Bitmap(imagePath);
-
-                Hauteur = img.Height;
-                Largeur = img.Width;
-                formatPix = img.PixelFormat;
+                using (Image img = new Bitmap(imagePath))
+                {
+                    Hauteur = img.Height;
+                    Largeur = img.Width;
+                    formatPix = img.PixelFormat;
+                }
 
                 return true;
             }
