@@ -248,11 +248,7 @@ namespace NorteNor.WindowsForms
                     StatusLabel_Infos.Text = "";
                 }
             }
-            catch (System.IO.FileNotFoundException)
-            {
-                PB_Preview.Image = PB_Preview.ErrorImage;
-            }
-            catch (OutOfMemoryException)
+            catch (Exception ex) when (ex is System.IO.FileNotFoundException || ex is OutOfMemoryException)
             {
                 PB_Preview.Image = PB_Preview.ErrorImage;
             }
