@@ -1,5 +1,4 @@
 using System.IO;
-using System.Threading;
 using NorteNor.ApplicationThreads;
 using Xunit;
 
@@ -79,12 +78,7 @@ namespace NorteNor.Tests
         public void StartingAFinishedScanAgainDoesNothing()
         {
             TestData.NewDatabase();
-            Thread_Scan scan = new Thread_Scan();
-            scan.Start();
-            while (scan.isAlive())
-            {
-                Thread.Sleep(20);
-            }
+            Thread_Scan scan = TestData.Scan();
 
             scan.Start();
 

@@ -55,7 +55,7 @@ namespace NorteNor.Tests
             return file;
         }
 
-        public static void Scan()
+        public static Thread_Scan Scan()
         {
             Thread_Scan scan = new Thread_Scan();
             scan.Start();
@@ -63,6 +63,7 @@ namespace NorteNor.Tests
             {
                 Thread.Sleep(20);
             }
+            return scan;
         }
     }
 }
