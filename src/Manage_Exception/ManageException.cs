@@ -96,8 +96,8 @@ namespace Manage_Exception
       sw.AutoFlush = false;
 
       sw.WriteLine(DateTime.Now.ToString());
-      sw.WriteLine(" " + Application.ProductName.ToString());
-      sw.WriteLine(" " + Application.ProductVersion.ToString());
+      sw.WriteLine(" " + Application.ProductName);
+      sw.WriteLine(" " + Application.ProductVersion);
       sw.WriteLine("");
       sw.WriteLine("");
       sw.WriteLine(ex.ToString());

@@ -793,7 +793,7 @@ namespace NorteNor
                     {
                         if (writer != null)
                         {
-                            ((IDisposable)writer).Dispose();
+                            writer.Dispose();
                         }
                     }
 
@@ -1290,7 +1290,7 @@ namespace NorteNor
         {
             try
             {
-                double result = (double)val1 / (double)val2;
+                double result = (double)val1 / val2;
                 Mehroz.Fraction frac = new Mehroz.Fraction(result);
 
                 return frac.ToString();

@@ -399,7 +399,7 @@ namespace NorteNor
                 }
 
                 // Calcul image ratio
-                double imageRatio = (double)ImageWidth.Value / (double)ImageHeight.Value;
+                double imageRatio = (double)ImageWidth.Value / ImageHeight.Value;
                 // Calcul screen ratio
                 double screenRatio = CurrentDesktopWallpaper.GetEcranSizeRatio();
 

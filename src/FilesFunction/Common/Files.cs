@@ -182,7 +182,7 @@ namespace FilesFunction.Common
             {
                 // Each file is checked for existence again, so a file removed after listing adds 0
                 // bytes but still counts in theNbFiles.
-                calcSize += FileSize(fileList[cpt].ToString());
+                calcSize += FileSize(fileList[cpt]);
             }
 
             theNbFiles = fileList.Count;

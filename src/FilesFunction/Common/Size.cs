@@ -50,8 +50,8 @@ namespace FilesFunction.Common
         // //////////////
         // Accesseur
         // //////////////
-        public double Oct { get { return (double)_value; } }
-        public double Ko { get { return ((double)_value / SIZE_KO); } }
+        public double Oct { get { return _value; } }
+        public double Ko { get { return (_value / SIZE_KO); } }
         public double Mo { get { return (Ko / SIZE_KO); } }
         /// <summary>
         /// Each step divides by 1024 again: 1073741824 bytes gives Ko 1048576, Mo 1024, Go 1.

@@ -234,7 +234,7 @@ namespace NorteNor.ApplicationThreads
 
                     // Counts database entries under this folder, subfolders included. Zero means
                     // nothing is known here yet, so the folder always goes to the insert list.
-                    int cntfiles = _db_wallpaper.getNumberWallpaper(_lstAllDirectories[Pos].ToString(),true);
+                    int cntfiles = _db_wallpaper.getNumberWallpaper(_lstAllDirectories[Pos],true);
                     if (cntfiles > 0)
                     {
                         
@@ -333,7 +333,7 @@ namespace NorteNor.ApplicationThreads
                     // Each folder is listed without recursion, because its subfolders are already
                     // in the insert list on their own. Listing recursively would add the same
                     // files twice.
-                    _lstFiles.AddRange(Files.ListFiles(_lstAllDirectories_Ins[Pos].ToString(), FctSettings.getExtTab(), false));
+                    _lstFiles.AddRange(Files.ListFiles(_lstAllDirectories_Ins[Pos], FctSettings.getExtTab(), false));
                     Pos++;
                 }
 
@@ -352,11 +352,11 @@ namespace NorteNor.ApplicationThreads
                     // file, or an empty name for the first one.
                     OnChangeStatus();
 
-                    _currentFile = Path.GetFileName(_lstFiles[Pos].ToString());
-                    _currentDir = Path.GetDirectoryName(_lstFiles[Pos].ToString());
+                    _currentFile = Path.GetFileName(_lstFiles[Pos]);
+                    _currentDir = Path.GetDirectoryName(_lstFiles[Pos]);
 
                     _db_wallpaper = new DB_WallpaperFile();
-                    _db_wallpaper.FullPathFile = _lstFiles[Pos].ToString();
+                    _db_wallpaper.FullPathFile = _lstFiles[Pos];
                     _db_wallpaper.UpdateDateTime = _updateTime;
                     // A file already in the database is updated so it gets the new date; a new
                     // file is inserted.

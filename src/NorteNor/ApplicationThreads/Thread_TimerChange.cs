@@ -65,7 +65,7 @@ namespace NorteNor.ApplicationThreads
         {
             get
             {
-                return _nextChange == null ? null : (DateTime?)_nextChange.Value;
+                return _nextChange;
             }
             private set 
             {
@@ -105,7 +105,7 @@ namespace NorteNor.ApplicationThreads
         /// </summary>
         private void CheckMousePosition()
         {
-            Point currentMousePosition = new Point(Cursor.Position.X, Cursor.Position.Y);
+            Point currentMousePosition = Cursor.Position;
 
             if (_lastMousePosition == currentMousePosition)
             {
@@ -131,7 +131,7 @@ namespace NorteNor.ApplicationThreads
             {
                 return;
             }
-            _lastChange = new DateTime?(DateTime.Now);
+            _lastChange = DateTime.Now;
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace NorteNor.ApplicationThreads
 
             if (!_lastChange.HasValue)
             {
-                _lastChange = new DateTime?(DateTime.Now);
+                _lastChange = DateTime.Now;
             }
 
             DateTime maxDateChange = _lastChange.Value;
@@ -154,8 +154,7 @@ namespace NorteNor.ApplicationThreads
 
             TimeSpan lastTimeChange = nowDate - maxDateChange;
             TimeSpan ts = Properties.Settings.Default.ChangeInterval - lastTimeChange;
-            DateTime dt = nowDate + ts;
-            DateTime theNextChange = dt;
+            DateTime theNextChange = nowDate + ts;
 
             if (_nextChange == null || theNextChange != _nextChange)
             {
@@ -166,13 +165,13 @@ namespace NorteNor.ApplicationThreads
             Debug.WriteLine(" NOW : " + nowDate.ToString() + " - LASTCHANGE " + maxDateChange.ToString());
             Debug.WriteLine(" + " + FctTime.TimeSpan2Str(lastTimeChange));
             Debug.WriteLine(" + " + FctTime.TimeSpan2Str(ts));
-            Debug.WriteLine(" + " + dt.ToString());
+            Debug.WriteLine(" + " + theNextChange.ToString());
             Debug.WriteLine(" + INTERVAL " + FctTime.TimeSpan2Str(Properties.Settings.Default.ChangeInterval));
 #endif
 
             if (lastTimeChange >= Properties.Settings.Default.ChangeInterval)
             {
-                _lastChange = new System.DateTime?(DateTime.Now);
+                _lastChange = DateTime.Now;
                 
                 if (!Properties.Settings.Default.DisableAutoChange || _timeSpanLastMousePosition < Properties.Settings.Default.DisableInterval)
                 {

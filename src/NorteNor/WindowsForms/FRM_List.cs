@@ -184,7 +184,7 @@ namespace NorteNor.WindowsForms
                 item.Tag = wallpaper;
                 _currentTotalSize += fileSize;
 
-                FilesFunction.Common.Size size = new FilesFunction.Common.Size((double)fileSize);
+                FilesFunction.Common.Size size = new FilesFunction.Common.Size(fileSize);
                 item.SubItems.Add(size.ToString());
             }
 
@@ -230,7 +230,7 @@ namespace NorteNor.WindowsForms
                         StatusLabel_NbFile.Text = LV_LstWall.Items.Count.ToString() + " " + RessourceApp.MessageApp.FILES.ToLowerInvariant();
                     }
 
-                    StatusLabel_Size.Text = new FilesFunction.Common.Size((double)_currentTotalSize).ToString();
+                    StatusLabel_Size.Text = new FilesFunction.Common.Size(_currentTotalSize).ToString();
                     // A missing or unreadable file shows the error image; the previous preview is
                     // released once replaced.
                     System.Drawing.Image previous = PB_Preview.Image;
