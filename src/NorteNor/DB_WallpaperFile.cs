@@ -262,7 +262,7 @@ namespace NorteNor
         public int Update_LastUsedDate()
         {
             if (string.IsNullOrEmpty(this.FileName) || string.IsNullOrEmpty(this.FileDirectory) ||
-                !this.LastUsedDateTime.HasValue || this.LastUsedDateTime == null)
+                !this.LastUsedDateTime.HasValue)
             {
                 return 0;
             }
@@ -517,8 +517,7 @@ namespace NorteNor
 
         private bool HasInfos()
         {
-            if ((this.ImageHeight != null && this.ImageHeight != null) ||
-                (this.ImageWidth != null && this.ImageWidth != null))
+            if (this.ImageHeight != null || this.ImageWidth != null)
             {
                 return true;
             }
@@ -739,7 +738,7 @@ namespace NorteNor
 
                 // A colour stored for this file takes precedence. Otherwise the application's
                 // default WallpaperColor is used.
-                if (this.BackgroungColor != null && this.BackgroungColor != null)
+                if (this.BackgroungColor != null)
                 {
                     WinAPI.DesktopColor = (Color)BackgroungColor;
                 }
@@ -904,7 +903,7 @@ namespace NorteNor
 
                 WinAPI.DesktopWallpaperPosition = pos;
 
-                if (this.BackgroungColor != null && this.BackgroungColor != null)
+                if (this.BackgroungColor != null)
                 {
                     WinAPI.DesktopColor = (Color)BackgroungColor;
                 }
@@ -1168,7 +1167,7 @@ namespace NorteNor
 
                 // The first UpdateDateTime set on an instance with no AddDateTime also becomes its
                 // AddDateTime.
-                if (this.AddDateTime == null || this.AddDateTime.HasValue == false)
+                if (this.AddDateTime == null)
                 {
                     this.AddDateTime = value;
                 }
@@ -1207,7 +1206,7 @@ namespace NorteNor
                 this._backgroungColor = value;
 
                 // A null colour binds a null parameter value.
-                if (this.BackgroungColor != null && this.BackgroungColor != null)
+                if (this.BackgroungColor != null)
                 {
                     this._backgroungColorParameter.Value = BackgroungColor.Value;
                 }

@@ -73,7 +73,7 @@ namespace NorteNor.Common
         /// <returns>The string of the nullable date.</returns>
         public static string FormatDateTime(System.DateTime? datetime)
         {
-            if (datetime == null || !datetime.HasValue)
+            if (!datetime.HasValue)
             {
                 return "";
             }
@@ -95,7 +95,7 @@ namespace NorteNor.Common
         /// <returns>The string formatted of the nullable timespan.</returns>
         public static string FormatTimeSpan(TimeSpan? timespan)
         {
-            if (timespan == null || !timespan.HasValue)
+            if (!timespan.HasValue)
             {
                 return "";
             }
