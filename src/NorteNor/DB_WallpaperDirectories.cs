@@ -45,7 +45,7 @@ namespace NorteNor
         public List<IDB_WallpaperDirectories> getAll()
         {
             // Each row builds a new object, so every item gets its own command and parameters.
-            List<IDB_WallpaperDirectories> cdt = new List<IDB_WallpaperDirectories>();
+            List<IDB_WallpaperDirectories> directories = new List<IDB_WallpaperDirectories>();
             SQLiteDataReader sqlite_datareader = null;
 
             try
@@ -59,7 +59,7 @@ namespace NorteNor
                 {
                     // Column order is assumed to follow the table definition: path first, then the
                     // sub-directory flag.
-                    cdt.Add(new DB_WallpaperDirectories(sqlite_datareader.GetString(0), sqlite_datareader.GetBoolean(1)));
+                    directories.Add(new DB_WallpaperDirectories(sqlite_datareader.GetString(0), sqlite_datareader.GetBoolean(1)));
                 }
             }
             finally
@@ -70,7 +70,7 @@ namespace NorteNor
                 }
             }
 
-            return cdt;
+            return directories;
         }
 
         /// <summary>

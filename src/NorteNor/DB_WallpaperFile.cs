@@ -289,7 +289,7 @@ namespace NorteNor
 
         public List<string> ListDistinctDirectories()
         {
-            List<string> result1 = new List<string>();
+            List<string> directories = new List<string>();
             SQLiteDataReader result = null;
             try
             {
@@ -298,12 +298,12 @@ namespace NorteNor
                 result = this.ExecuteReader(cmdText);
                 while (result != null && result.Read())
                 {
-                    result1.Add(result.GetString(0));
+                    directories.Add(result.GetString(0));
                 }
 
                 // The sort runs in memory with the default culture-sensitive string comparison,
                 // not in SQL.
-                result1.Sort();
+                directories.Sort();
             }
             finally
             {
@@ -313,7 +313,7 @@ namespace NorteNor
                 }
             }
 
-            return result1;
+            return directories;
         }
 
         public int CountDistinctDirectories()
@@ -823,16 +823,16 @@ namespace NorteNor
                 return false;
             }
 
-            int pictureBoxWidth = 0;
-            int pictureBoxHeight = 0;
+            int screenWidth = 0;
+            int screenHeight = 0;
 
-            if (!CurrentDesktopWallpaper.GetEcranSize(out pictureBoxWidth, out pictureBoxHeight))
+            if (!CurrentDesktopWallpaper.GetEcranSize(out screenWidth, out screenHeight))
             {
                 return false;
             }
 
-            if (this._imageHeight.Value <= pictureBoxHeight
-                && this._imageWidth.Value <= pictureBoxWidth)
+            if (this._imageHeight.Value <= screenHeight
+                && this._imageWidth.Value <= screenWidth)
             {
                 return false;
             }
@@ -840,11 +840,11 @@ namespace NorteNor
             // The smaller of the two factors wins, so both sides fit. For example, 4000x1000 on a
             // 1920x1080 screen gives 1.08 for height and 0.48 for width. With 0.48 the result is
             // 1920x480.
-            double scale = (double)pictureBoxHeight / this._imageHeight.Value;
+            double scale = (double)screenHeight / this._imageHeight.Value;
 
-            if (scale > (double)pictureBoxWidth / this._imageWidth.Value)
+            if (scale > (double)screenWidth / this._imageWidth.Value)
             {
-                scale = (double)pictureBoxWidth / this._imageWidth.Value;
+                scale = (double)screenWidth / this._imageWidth.Value;
             }
 
             // The cast truncates, so a side can come out one pixel under the exact product.
@@ -917,11 +917,11 @@ namespace NorteNor
                 if (save)
                 {
                     int screenWidth, screenHeight;
-                    CurrentDesktopWallpaper.GetEcranSize(out screenHeight, out screenWidth);
+                    CurrentDesktopWallpaper.GetEcranSize(out screenWidth, out screenHeight);
 
                     DB_WallpaperInfos wall = new DB_WallpaperInfos(
                         this.ImageHeight.Value, this.ImageWidth.Value,
-                        screenWidth, screenHeight);
+                        screenHeight, screenWidth);
 
                     wall.ImagePosition = posInt;
                     wall.Update();

@@ -96,7 +96,7 @@ namespace NorteNor.ApplicationThreads
         private Thread_TimerChange()
         {
             this._timer = new Timer();
-            _timer.Tick += new EventHandler(myTimer_Tick);
+            _timer.Tick += new EventHandler(_timer_Tick);
             this._timer.Interval = 1000;
         }
 
@@ -140,7 +140,7 @@ namespace NorteNor.ApplicationThreads
         /// </summary>
         /// <param name="sender">The instance of the class.</param>
         /// <param name="e">The parameter of the event.</param>
-        void myTimer_Tick(object sender, EventArgs e)
+        void _timer_Tick(object sender, EventArgs e)
         {
             CheckMousePosition();
 

@@ -120,15 +120,13 @@ namespace NorteNor.WindowsForms
             // The status event comes from the scan thread; Invoke runs the update on the UI
             // thread, which owns the controls.
             ViewStats showStats = new ViewStats(ViewStatus);
-            // The delegate's names list max before pos, but the values reach ViewStatus in its own
-            // order, pos then max.
             this.Invoke(showStats, new object[] { e.Position, e.MaxPostion, e.Message, e.Directory, e.File });
         }
 
         // ////////////
         // Refresh Screen
         // ////////////
-        delegate void ViewStats(int max, int pos, string msg, string dir, string file);
+        delegate void ViewStats(int pos, int max, string msg, string dir, string file);
         private void ViewStatus(int pos, int max, string message, string dir, string file)
         {
             int val = 0;
