@@ -400,8 +400,8 @@ namespace NorteNor
         /// </summary>
         public void FillObjectFromDataReader(SQLiteDataReader result)
         {
-            // Setting FileName and FileDirectory may each look up the size on disk. Line 372 then
-            // replaces that with the stored size.
+            // Setting FileName and FileDirectory may each look up the size on disk. The FileSize
+            // line below then replaces that with the stored size.
             this.FileName = result.GetString(0);
             this.FileDirectory = result.GetString(1);
             this.FileSize = result.GetInt32(2);
@@ -1599,7 +1599,7 @@ namespace NorteNor
         /// <summary>
         /// Count_NotFree, nombre de fichier où LastUsedDate IS NOT NULL
         /// </summary>
-        /// <returns>ressources Free</returns>
+        /// <returns>ressources not free</returns>
         public int Count_NotFree()
         {
             SQLiteDataReader result = null;

@@ -10,7 +10,7 @@ using Framework.Controls;
 namespace NorteNor.WindowsForms
 {
     /// <summary>
-    /// Description r?sum?e de FRM_Scan.
+    /// Description résumée de FRM_Scan.
     /// </summary>
     public class FRM_Scan : System.Windows.Forms.Form
     {
@@ -210,7 +210,7 @@ namespace NorteNor.WindowsForms
 
 
         /// <summary>
-        /// Liste des composants g?r?s par ce composant.
+        /// Liste des composants gérés par ce composant.
         /// </summary>
         private System.ComponentModel.IContainer components;
 
