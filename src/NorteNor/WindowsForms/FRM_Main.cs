@@ -89,8 +89,8 @@ namespace NorteNor.WindowsForms
             PG_Settings.SelectedObject = Properties.Settings.Default;
             CB_RunOnStart.Checked = FctRegistry.isRunOnStart();
             LoadDirectories();
-            RefreshCounts();
 
+            // The first desktop update raises CurrentDesktopChange, which fills the counts.
             CurrentDesktopWallpaper.Instance.CurrentDesktopChange += new EventHandler<CurrentDesktopChangeEventArgs>(CurrentDesktop_Change);
             CurrentDesktopWallpaper.Instance.UpdateDesktopInformations();
 
